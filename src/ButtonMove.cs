@@ -1,0 +1,3 @@
+using UnityEngine;
+
+enum ButtonMove{ stop, left, right}
