@@ -50,7 +50,7 @@ public class MainCamera : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (MotoPlay.currentPlayState == MotoPlay.PlayState.Ready) {
+		if (MotoPlay.currentPlayState == MotoPlay.PlayState.Playing) {
 			//加速状态
 			if (Input.GetMouseButton(0)) {
 				//停止其他声音
@@ -167,9 +167,9 @@ public class MainCamera : MonoBehaviour {
 			int currentCar = 0;
 			//开始创建车
 			while(currentCar < carNum) {
-				// Cars skipped outside Ready still count toward the burst, so a paused burst is
+				// Cars skipped outside Playing still count toward the burst, so a paused burst is
 				// dropped rather than resumed later.
-				if (MotoPlay.currentPlayState == MotoPlay.PlayState.Ready) {
+				if (MotoPlay.currentPlayState == MotoPlay.PlayState.Playing) {
 					Instantiate(CarParfabs[Random.Range(0 , CarParfabs.Length)], 
 									new Vector3(0, 0 , carStartZ), 
 									new Quaternion(0, 0, 0, 0));

@@ -37,7 +37,7 @@ public class MenuAction : MonoBehaviour {
 	
 	//关于
 	public void onAbout() {
-		
+		Application.LoadLevel(SceneName.ABOUT_INFO);
 	}
 	
 	//积分墙

@@ -29,7 +29,7 @@ public class MotoChoseUpdateButtonText : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(currentPayMode == PayMode.PayMoney) {
-			isUnLock = DataPre.getUnlock(moto_number.ToString());
+			isUnLock = DataPre.getUnlock(((int)moto_number).ToString());
 		} else if(currentPayMode == PayMode.PayScore) {
 			if(DataPre.getHeightScoreValue() >= payScoreModeUnlock)
 				isUnLock = true;
@@ -48,7 +48,7 @@ public class MotoChoseUpdateButtonText : MonoBehaviour {
 
 	void Update() {
 		if(isUnLock == false) {
-			if(DataPre.getUnlock(moto_number.ToString())) {
+			if(DataPre.getUnlock(((int)moto_number).ToString())) {
 				label.text = labelName;
 				isUnLock = true;
 			}

@@ -16,8 +16,9 @@ public class MotoScript : MonoBehaviour {
 		}else if(Input.GetKey(KeyCode.D))
 		{
 			GetComponent<Animation>().CrossFade("right");
+		}else
+		{
+			GetComponent<Animation>().CrossFade("middle");
 		}
-		
-		GetComponent<Animation>().CrossFade("middle");
 	}
 }
