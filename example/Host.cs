@@ -127,6 +127,7 @@ public static class Host {
 	}
 
 	static void build(string name) {
+		Console.WriteLine("loads " + name);
 		switch (name) {
 		case "New_MainMenu": {
 			GameObject menu = add("Menu", null);
