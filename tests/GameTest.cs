@@ -41,6 +41,11 @@ public abstract class GameTest {
 		return find("PlayButton").GetComponent<UIButton>().normalSprite;
 	}
 
+	// The objects whose sound plays, by name.
+	protected static string playing() {
+		return string.Join(",", Engine.objects.Where(o => o.GetComponent<AudioSource>() != null && o.GetComponent<AudioSource>().isPlaying).Select(o => o.name));
+	}
+
 	protected static GameObject[] tagged(string tag) {
 		return Engine.objects.Where(o => o.tag == tag).ToArray();
 	}

@@ -16,7 +16,7 @@ public class MenuTests : GameTest {
 		Assert.False(DataPre.sound);
 		Assert.Equal("btn_sound2", find("SoundButton").GetComponent<UIButton>().normalSprite);
 		run("scene New_PlayMain", "press touch", "wait 0.5");
-		Assert.DoesNotContain(Engine.objects, o => o.GetComponent<AudioSource>() != null && o.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal("", playing());
 		run("scene New_MainMenu", "click Menu onSetSound");
 		Assert.True(DataPre.sound);
 		Assert.Equal("btn_sound1", find("SoundButton").GetComponent<UIButton>().normalSprite);

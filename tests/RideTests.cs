@@ -10,10 +10,6 @@ public class RideTests : GameTest {
 		public override double NextDouble() { return 0; }
 	}
 
-	static string playing() {
-		return string.Join(",", Engine.objects.Where(o => o.GetComponent<AudioSource>() != null && o.GetComponent<AudioSource>().isPlaying).Select(o => o.name));
-	}
-
 	[Fact]
 	public void FirstRideWaitsForATouchOnce() {
 		run("scene New_PlayMain", "wait 1");
