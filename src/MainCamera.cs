@@ -172,7 +172,7 @@ public class MainCamera : MonoBehaviour {
 				if (MotoPlay.currentPlayState == MotoPlay.PlayState.Playing) {
 					Instantiate(CarParfabs[Random.Range(0 , CarParfabs.Length)], 
 									new Vector3(0, 0 , carStartZ), 
-									new Quaternion(0, 0, 0, 0));
+									new Quaternion(0, 0, 0, 1));
 					//两辆车之间的距离
 					yield return new WaitForSeconds(Random.Range(0.2f, 1.0f));
 				}

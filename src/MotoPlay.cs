@@ -164,11 +164,11 @@ public class MotoPlay : MonoBehaviour
 
 	void OnTriggerEnter(Collider other) {
 		Debug.Log(other.gameObject.tag);
-		if(other.gameObject.tag == "Wall") {
+		if(other.gameObject.tag == "Wall" && currentPlayState == PlayState.Playing) {
 			currentPlayState = PlayState.Deathing;
 			StartCoroutine(Death());
 		}
-		if(other.gameObject.tag == "Car"){
+		if(other.gameObject.tag == "Car" && currentPlayState == PlayState.Playing){
 			currentPlayState = PlayState.Deathing;
 			StartCoroutine(Death());
 		}

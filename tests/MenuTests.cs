@@ -50,12 +50,13 @@ public class MenuTests : GameTest {
 		Transform rate = find("RateButton").transform;
 		float last = rate.localScale.x;
 		bool fell = false, rose = false;
-		for (int i = 0; i < 120; i++) {
+		for (int i = 0; i < 240; i++) {
 			Engine.Frame();
 			fell |= rate.localScale.x < last;
 			rose |= rate.localScale.x > last;
 			last = rate.localScale.x;
 		}
 		Assert.True(fell && rose);
+		Assert.InRange(last, 0.99f, 1.02f);
 	}
 }
