@@ -27,13 +27,13 @@ public class MotoChoseSprite : MonoBehaviour {
 		mTransform = transform;
 		AddSpriteOnCenterDelegate();
 		currentSelectMoto = DataPre.getCurrentSelectMoto();
-		UIGrid gridPanel = (UIGrid)((gameObject.transform)).GetComponent<UIGrid>();
+		UIGrid gridPanel = gameObject.transform.GetComponent<UIGrid>();
 		if(gridPanel)
 		{
 			itemSizeWidth = gridPanel.cellWidth;
 		}
 
-		scrollViewSpringPanel = (SpringPanel)((mTransform.parent)).GetComponent<SpringPanel>();
+		scrollViewSpringPanel = mTransform.parent.GetComponent<SpringPanel>();
 
 		if((scrollViewSpringPanel != null) && (currentSelectMoto != 0))
 		{
@@ -80,7 +80,7 @@ public class MotoChoseSprite : MonoBehaviour {
 	
 	void AddSpriteOnCenterDelegate()
 	{
-		centerChild = (UICenterOnChild)(((gameObject.transform)).GetComponent<UICenterOnChild>());
+		centerChild = gameObject.transform.GetComponent<UICenterOnChild>();
 		if(centerChild!= null)
 		{
 			centerChild.onCenter = SpriteOnCenter;

@@ -10,7 +10,7 @@ public class UITweenPostion : TweenPosition {
 	// Use this for initialization
 	void Start () {
 		Vector3 position = gameObject.transform.localPosition;
-		UISprite sprite = (UISprite)gameObject.GetComponent<UISprite>();
+		UISprite sprite = gameObject.GetComponent<UISprite>();
 		Vector3 tempVector3 = Vector3.zero;
 		if(sprite)
 		{
