@@ -105,16 +105,14 @@ public class MotoChoseSprite : MonoBehaviour {
 
 
 	public void onNextScrollPanel() {
-		Vector3 tempVector = scrollViewSpringPanel.target;
-		scrollViewSpringPanel.target = tempVector - new Vector3(itemSizeWidth,0,0);
+		scrollViewSpringPanel.target -= new Vector3(itemSizeWidth,0,0);
 		scrollViewSpringPanel.enabled = true;
 
 		StartCoroutine(UpdateCenterChild());
 	}
 	
 	public void onPreviousScrollPanel() {
-		Vector3 tempVector = scrollViewSpringPanel.target;
-		scrollViewSpringPanel.target = tempVector + new Vector3(itemSizeWidth,0,0);
+		scrollViewSpringPanel.target += new Vector3(itemSizeWidth,0,0);
 		scrollViewSpringPanel.enabled = true;
 
 

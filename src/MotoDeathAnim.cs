@@ -67,15 +67,13 @@ public class MotoDeathAnim : MonoBehaviour {
 				if (centerPostion > 0) {
 					if (mTransform.position.x < motoMoveMaxX) {
 						float x = motoMoveSpeed * Time.deltaTime;
-						Vector3 deathingMotoDirectionX = Vector3.right * x;
-						deathingMotoDirection += (deathingMotoDirectionX);
+						deathingMotoDirection += Vector3.right * x;
 					}
 				} 
 				if (centerPostion < 0) {
 					if (mTransform.position.x > -motoMoveMaxX) {
 						float x = - motoMoveSpeed * Time.deltaTime;
-						Vector3 deathingMotoDirectionX = Vector3.right * x;
-						deathingMotoDirection += (deathingMotoDirectionX);
+						deathingMotoDirection += Vector3.right * x;
 					}
 				}
 				mTransform.Translate(deathingMotoDirection);

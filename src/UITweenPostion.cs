@@ -16,7 +16,7 @@ public class UITweenPostion : TweenPosition {
 		{
 			tempVector3.x = sprite.width * (moveToLeft ? -1 : 1);
 		}
-		to = tempVector3 + moveDistance + new Vector3(position.x,position.y,position.z);
+		to = tempVector3 + moveDistance + position;
 		from = position; 
 	}
 }
