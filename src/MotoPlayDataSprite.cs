@@ -31,22 +31,22 @@ public class MotoPlayDataSprite : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(MotoPlay.currentPlayState != MotoPlay.PlayState.Pausing) {
-			float t1 = MotoPlay.currentMoveSpeed - MotoPlay.getMinSpeed();
-			float t2 = MotoPlay.getMaxSpeed() - MotoPlay.getMinSpeed();
+			float speedAboveMin = MotoPlay.currentMoveSpeed - MotoPlay.getMinSpeed();
+			float speedRange = MotoPlay.getMaxSpeed() - MotoPlay.getMinSpeed();
 
-			float t3 = t1 / t2 * 100;
+			float speedPercent = speedAboveMin / speedRange * 100;
 
-			if( t3< 20){
+			if( speedPercent< 20){
 				currentMouseSpeedLevel = 1;
-			}else if(t3 >= 20 && t3 < 30){
+			}else if(speedPercent >= 20 && speedPercent < 30){
 				currentMouseSpeedLevel = 2;
-			}else if(t3 >= 40 && t3 < 50){
+			}else if(speedPercent >= 40 && speedPercent < 50){
 				currentMouseSpeedLevel = 3;
-			}else if(t3 >= 60 && t3 < 70){
+			}else if(speedPercent >= 60 && speedPercent < 70){
 				currentMouseSpeedLevel = 4;
-			}else if(t3 >= 75 && t3 < 85){
+			}else if(speedPercent >= 75 && speedPercent < 85){
 				currentMouseSpeedLevel = 5;
-			}else if(t3 >= 98){
+			}else if(speedPercent >= 98){
 				currentMouseSpeedLevel = 6;
 			}
 
@@ -69,7 +69,7 @@ public class MotoPlayDataSprite : MonoBehaviour {
 				if(currentRightAngle < leftAngle) {
 					if(MotoPlay.currentPlayState == MotoPlay.PlayState.Death
 					   || MotoPlay.currentPlayState == MotoPlay.PlayState.Deathing) {
-						currentRightAngle = rightAngle + (rightAngle - leftAngle) * t3 / 100;
+						currentRightAngle = rightAngle + (rightAngle - leftAngle) * speedPercent / 100;
 					}
 				}
 			}
